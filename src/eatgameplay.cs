@@ -94,12 +94,11 @@ public class eatgameplay : MonoBehaviour
             }
             else if (end )// khane ke baado wapis normal
             {
+                eatbtn.SetActive(false);
                 if (j == 0)
                 {
                     popshow = true;
                     j = 1;
-                }
-                eatbtn.SetActive(false);
                 if(ragdol!=null)
                 {
                     ragdol.GetComponent<Rigidbody>().useGravity = true;
@@ -109,6 +108,7 @@ public class eatgameplay : MonoBehaviour
                         player.GetComponent<StatusC>().health += 40;
                     }
 
+                }
                 }
                 
             }
