@@ -5,7 +5,7 @@ using UnityEngine;
 public class StatusC : MonoBehaviour
 {
     public int health = 100;
-    public int maxHealth = 100;
+    public int maxHealth = 200;
     public float mana = 100;
     public int maxMana = 100;
 }
