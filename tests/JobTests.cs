@@ -158,6 +158,7 @@ public class JobTests : IDisposable
         Assert.Contains("ads: interstitial 2", Said);
         Do("frames 1");
         Assert.Equal(new Vector3(2, 0, 2), Obj("tiger").transform.position);
+        Assert.False(Active("pause"));
         Assert.Equal(0, PlayerPrefs.GetInt("Restart"));
     }
 
@@ -277,6 +278,10 @@ public class JobTests : IDisposable
         Assert.Equal(140, Get<StatusC>("tiger").health);
         Assert.DoesNotContain(Engine.scene, go => go.name == "ragdoll");
         Assert.False(eat.press);
+        Assert.False(Active("eatbtn"));
+        Do("trigger enter food tiger", "frames 1");
+        Assert.True(Active("eatbtn"));
+        Do("trigger exit food tiger", "frames 1");
         Assert.False(Active("eatbtn"));
     }
 
