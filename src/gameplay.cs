@@ -172,13 +172,13 @@ public class gameplay : MonoBehaviour
         TotalScore = PlayerPrefs.GetInt("Totalscore");
         totalScoreScene.text = TotalScore.ToString();
 
+        float posx = PlayerPrefs.GetFloat("SetPosx", Tiger[0].transform.localPosition.x);
+        float posy = PlayerPrefs.GetFloat("SetPosy", Tiger[0].transform.localPosition.y);
+        float posz = PlayerPrefs.GetFloat("SetPosz", Tiger[0].transform.localPosition.z);
+
         PlayerPrefs.SetFloat("SetPosx", Tiger[0].transform.localPosition.x);
         PlayerPrefs.SetFloat("SetPosy", Tiger[0].transform.localPosition.y);
         PlayerPrefs.SetFloat("SetPosz", Tiger[0].transform.localPosition.z);
-
-        float posx = PlayerPrefs.GetFloat("SetPosx");
-        float posy = PlayerPrefs.GetFloat("SetPosy");
-        float posz = PlayerPrefs.GetFloat("SetPosz");
 
         if (restart == 1)
         {
@@ -780,8 +780,16 @@ public class gameplay : MonoBehaviour
         {
             Enemy[i].SetActive(false);
         }
-        Currentlevel = Currentlevel + 1;
-        PlayerPrefs.SetInt("Level", Currentlevel);
+        if (PlayerPrefs.GetString("SceneSelection") == "M2")
+        {
+            Currentlevel1 = Currentlevel1 + 1;
+            PlayerPrefs.SetInt("Level1", Currentlevel1);
+        }
+        else
+        {
+            Currentlevel = Currentlevel + 1;
+            PlayerPrefs.SetInt("Level", Currentlevel);
+        }
         Currentlevel = PlayerPrefs.GetInt("Level"); ;
         Success.SetActive(false);
         for (int i = 0; i < Images.Length; i++)

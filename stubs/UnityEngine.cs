@@ -188,7 +188,7 @@ namespace UnityEngine
 
         static T Get<T>(string key, T fallback) { object v; return store.TryGetValue(key, out v) && v is T ? (T)v : fallback; }
         public static int GetInt(string key) { return Get(key, 0); }
-        public static float GetFloat(string key) { return Get(key, 0f); }
+        public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
         public static string GetString(string key) { return Get(key, ""); }
         public static void SetInt(string key, int value) { store[key] = value; }
         public static void SetFloat(string key, float value) { store[key] = value; }

@@ -150,7 +150,7 @@ public class JobTests : IDisposable
     }
 
     [Fact]
-    public void PlayerDeathRestartsTheLevelWithTheTigerAtTigerPos()
+    public void PlayerDeathRestartsTheLevelWithTheTigerAtTigerPosAndAReturnFindsItWhereItWasLeft()
     {
         Game("mode1");
         Do("move tiger 9 0 9", "set gameplay.playerdead true", "frames 21");
@@ -160,6 +160,9 @@ public class JobTests : IDisposable
         Assert.Equal(new Vector3(2, 0, 2), Obj("tiger").transform.position);
         Assert.False(Active("pause"));
         Assert.Equal(0, PlayerPrefs.GetInt("Restart"));
+        Do("move tiger 9 0 9", "frames 1", "click gameplay mainmenu", "frames 1");
+        Game("mode1");
+        Assert.Equal(new Vector3(9, 0, 9), Obj("tiger").transform.position);
     }
 
     [Fact]
@@ -171,6 +174,15 @@ public class JobTests : IDisposable
         Assert.False(Get<Image>("levelbar").enabled);
         Kill();
         Assert.Equal("20%", Get<Text>("leveltext").text);
+        Kill();
+        Kill();
+        Kill();
+        Kill();
+        Do("frames 40");
+        Assert.Equal(2, PlayerPrefs.GetInt("Level1"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Level"));
+        Do("frames 1");
+        Assert.True(Get<Image>("levelbar").enabled);
     }
 
     [Fact]
