@@ -4,7 +4,7 @@ using System;
 
 namespace ConsoliDLL
 {
-    // The SDK's namespace, which first_script.cs names in a using; the game uses none of its types.
+    // The SDK's namespace, which guimenu.cs names in a using; the game uses none of its types.
     internal class Sdk { }
 }
 
