@@ -127,7 +127,7 @@ public class eatgameplay : MonoBehaviour
             anim.Play("Eating");
             if (player.GetComponent<StatusC>().mana <= 100)
             {
-                player.GetComponent<StatusC>().mana += (float)(0.06);
+                player.GetComponent<StatusC>().mana += 0.06f;
             }
 
         }
@@ -144,7 +144,7 @@ public class eatgameplay : MonoBehaviour
 
     IEnumerator ragdolDestroy()
     {
-        yield return new WaitForSeconds((float)1.0);
+        yield return new WaitForSeconds(1.0f);
         Destroy( ragdol);
           
         end = false;
@@ -153,7 +153,7 @@ public class eatgameplay : MonoBehaviour
     }
     IEnumerator ragdolDestroy1()
     {
-        yield return new WaitForSeconds((float)1.0);
+        yield return new WaitForSeconds(1.0f);
         
         Destroy(ragdol);
         deadEnemy = true;

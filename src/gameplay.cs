@@ -110,9 +110,6 @@ public class gameplay : MonoBehaviour
         deadAnimal[1].SetActive(false);
         deadAnimal[0].SetActive(false);
 
-        for (int i = 0; i < Enemy.Length; i++)
-        {
-        }
         Map.SetActive(true);
         for (int i = 0; i < Animals.Length; i++)
         {
@@ -538,8 +535,7 @@ public class gameplay : MonoBehaviour
         if (Isdead == true)
         {
 
-            int ii = PlayerPrefs.GetInt("Totalscore");
-            PlayerPrefs.SetInt("Totalscore", ii + 300);
+            PlayerPrefs.SetInt("Totalscore", PlayerPrefs.GetInt("Totalscore") + 300);
             TotalScore = PlayerPrefs.GetInt("Totalscore");
             totalScoreScene.text = TotalScore.ToString();
             if (PlayerPrefs.GetString("SceneSelection") == "M1")
@@ -547,8 +543,7 @@ public class gameplay : MonoBehaviour
                 if (Currentlevel == 1)
                 {
                     lvlimg.fillAmount += .8f;
-                    float wer = lvlimg.fillAmount * 100;
-                    lvltxt.text = wer.ToString() + "%";
+                    lvltxt.text = (lvlimg.fillAmount * 100).ToString() + "%";
                 }
 
                 if (Currentlevel == 2)
@@ -790,7 +785,7 @@ public class gameplay : MonoBehaviour
             Currentlevel = Currentlevel + 1;
             PlayerPrefs.SetInt("Level", Currentlevel);
         }
-        Currentlevel = PlayerPrefs.GetInt("Level"); ;
+        Currentlevel = PlayerPrefs.GetInt("Level");
         Success.SetActive(false);
         for (int i = 0; i < Images.Length; i++)
         {

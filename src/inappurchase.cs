@@ -38,9 +38,6 @@ public class inappurchase : MonoBehaviour {
 
 		scorecount = PlayerPrefs.GetInt ("Totalscore");
 
-		scorecount = PlayerPrefs.GetInt ("Totalscore");
-		scoretxt.text = scorecount.ToString ();
-
 		purchasedcar0 = PlayerPrefs.GetInt ("car0");
 		purchasedcar1 = PlayerPrefs.GetInt ("car1");
 
