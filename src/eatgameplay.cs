@@ -134,7 +134,7 @@ public class eatgameplay : MonoBehaviour
        if(Pick.PickAnimal && i==0)
         {
             anim.Play("Eating");
-            StartCoroutine(ragdolDestroy1());
+            StartCoroutine(pickedRagdolDestroy());
             i = 1;
         }
 
@@ -151,7 +151,7 @@ public class eatgameplay : MonoBehaviour
         eat.press = false;
         j = 0;
     }
-    IEnumerator ragdolDestroy1()
+    IEnumerator pickedRagdolDestroy()
     {
         yield return new WaitForSeconds(1.0f);
         

@@ -18,8 +18,7 @@ public class loading : MonoBehaviour {
 		tips[i].gameObject.SetActive(false);
 	
 		}
-		int i1 = Random.Range (0, 9);
-		tips[i1].gameObject.SetActive(true);
+		tips[Random.Range (0, 9)].gameObject.SetActive(true);
 		tapbtn.SetActive (false);
 		loadingtxt.gameObject.SetActive(true);
 		taptxt.gameObject.SetActive(false);
