@@ -9,12 +9,12 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test plays the game as a new player through the host: its scene builders, frames of 0.1 s and commands.
-public class JobTests : IDisposable
+public class GameTests : IDisposable
 {
     readonly StringWriter output = new StringWriter();
     readonly TextWriter console = Console.Out;
 
-    public JobTests()
+    public GameTests()
     {
         foreach (FieldInfo field in typeof(gameplay).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
             if (!field.IsInitOnly && !field.IsLiteral)
